@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -12,9 +13,13 @@ public abstract class Play : IDisposable
 {
     protected readonly StringWriter output = new StringWriter();
 
+    /// <summary>The statics as the first test finds them, before any run has changed them.</summary>
+    static readonly (FieldInfo field, object value)[] fresh = new[] { typeof(JiNengZTSC), typeof(shuaguai), typeof(Engine), typeof(Time), typeof(Input) }
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Select(f => (f, f.GetValue(null))).ToArray();
+
     protected Play()
     {
-        foreach (Type type in new[] { typeof(JiNengZTSC), typeof(shuaguai), typeof(Engine), typeof(Time) }) type.TypeInitializer.Invoke(null, null);
+        foreach (var (field, value) in fresh) field.SetValue(null, value);
         PlayerPrefs.path = Path.GetTempFileName();
         UnityEngine.Random.InitState(7);
         Program.Start();

@@ -70,6 +70,8 @@ public class DeBugSC : MonoBehaviour
         }
         if(HPBool)
         {
+            JiNengZTSC.PlayerHp = PlayerHP;
+            JiNengZTSC.PlayerHpMXA = PlayerMAXHP;
             playerhp.text = PlayerHP.ToString();
             playermaxhp.text = PlayerMAXHP.ToString();
         }

@@ -94,17 +94,13 @@ public class direnjiaoben : MonoBehaviour
     {
         // Roll is 0..100 (101 values), so XiXueGailv of 10 succeeds 11 times in 101.
         int suijishu = Random.Range(0, 101);
-        int hp;
-        int zhonghp;
         if(suijishu<=JiNengZTSC.XiXueGailv&& JiNengZTSC.BDJN_xixuebool)
         {
-            // HP is read back from the UI text; a non-numeric text parses as 0.
-            int.TryParse(xuetiaoshuzi.text, out hp);
-            int.TryParse(xuetiaozongshu.text, out zhonghp);
-            // Healing never pushes the shown HP above the shown maximum.
-            if (hp < zhonghp)
+            // Healing never pushes HP above the maximum; the UI text is only a copy.
+            if (JiNengZTSC.PlayerHp < JiNengZTSC.PlayerHpMXA)
             {
-                xuetiaoshuzi.text = (hp + 1).ToString();
+                JiNengZTSC.PlayerHp++;
+                xuetiaoshuzi.text = JiNengZTSC.PlayerHp.ToString();
             }
         }
     }

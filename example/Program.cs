@@ -39,7 +39,7 @@ public static class Program
     {
         string[] words = line.Trim().Split(' ');
         string rest = line.Trim().Substring(words[0].Length).Trim();
-        if (rest == "" && words[0] == "" || words[0].StartsWith("#")) return;
+        if (words[0] == "" || words[0].StartsWith("#")) return;
         try
         {
             switch (words[0])

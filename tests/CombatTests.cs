@@ -125,6 +125,15 @@ public class CombatTests : Play
     }
 
     [Fact]
+    public void AnEnemyMeetingTheStrikeAndTheBodyAtOncePaysOnePoint()
+    {
+        Game();
+        GameObject enemy = Spawn(0, -1.2f, 0, 270);
+        Until(() => !Live(enemy));
+        Assert.Equal("1", Get<Text>("Canvas/Text").text);
+    }
+
+    [Fact]
     public void AWallRemovesAnEnemyWithNoReward()
     {
         Game();

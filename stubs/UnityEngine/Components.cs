@@ -39,10 +39,13 @@ namespace UnityEngine
             Raise(stateName);
         }
 
+        /// <summary>A clip whose event is still on its way is not started again.</summary>
         void Raise(string key)
         {
             if (events.TryGetValue(key, out string[] methods))
-                foreach (string method in methods) Engine.events.Add((gameObject, method, Time.time + eventDelay));
+                foreach (string method in methods)
+                    if (!Engine.events.Exists(e => e.target == gameObject && e.method == method))
+                        Engine.events.Add((gameObject, method, Time.time + eventDelay));
         }
     }
 

@@ -123,14 +123,26 @@ namespace UnityEngine
         /// <summary>Stand-in setting: where the file is.</summary>
         public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".playerprefs");
 
-        static string[] Lines() => File.Exists(path) ? File.ReadAllLines(path) : new string[0];
+        static string read;
+        static Dictionary<string, int> values;
+
+        /// <summary>The file is read once for each path, and written on each SetInt.</summary>
+        static Dictionary<string, int> Values()
+        {
+            if (read != path)
+                values = (File.Exists(path) ? File.ReadAllLines(path) : new string[0]).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]));
+            read = path;
+            return values;
+        }
 
         /// <summary>A key never saved reads 0.</summary>
-        public static int GetInt(string key) =>
-            Lines().Where(l => l.StartsWith(key + "=")).Select(l => int.Parse(l.Substring(key.Length + 1))).FirstOrDefault();
+        public static int GetInt(string key) => Values().TryGetValue(key, out int value) ? value : 0;
 
-        public static void SetInt(string key, int value) =>
-            File.WriteAllLines(path, Lines().Where(l => !l.StartsWith(key + "=")).Append(key + "=" + value));
+        public static void SetInt(string key, int value)
+        {
+            Values()[key] = value;
+            File.WriteAllLines(path, values.Select(p => p.Key + "=" + p.Value));
+        }
     }
 }
 

@@ -7,9 +7,9 @@ using UnityEngine.UI;
 public class huadong : MonoBehaviour
 {
     /// <summary>
-    /// Screen.width is read again in Start to get the real width at runtime.
+    /// Screen.width is read in Start: Unity refuses it in a field initializer.
     /// </summary>
-    float  fingerActionSensitivity = Screen.width * 0.05f;   // 触屏的最小滑动距离
+    float  fingerActionSensitivity = 0;   // 触屏的最小滑动距离
 
     float fingerBeginX = 0;//检查是否开始滑动
     float fingerBeginY = 0;

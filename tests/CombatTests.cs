@@ -45,7 +45,7 @@ public class CombatTests : Play
         Time.timeScale = 0.05f;
         Assert.Equal(0, Swiped("left"));
         Time.timeScale = 1;
-        Touch(-108, -108);
+        Touch(-108, -100);
         Assert.Equal(90, Player.localEulerAngles.z);
     }
 

@@ -17,6 +17,7 @@ namespace UnityEngine
         internal static List<Object> destroyed = new List<Object>();
         internal static List<(GameObject target, string method, float time)> events = new List<(GameObject, string, float)>();
         internal static int sceneToLoad = -1;
+        internal static bool constructing;
         static HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
         /// <summary>Every object of the scene goes, scene i is built anew, then each of its scripts wakes.</summary>
@@ -108,7 +109,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width => 1080;
+        /// <summary>Unity refuses it while a script is constructed: in a field initializer.</summary>
+        public static int width => Engine.constructing ? throw new InvalidOperationException("Screen.width is not allowed in a MonoBehaviour constructor or field initializer; call it in Awake or Start.") : 1080;
         public static int height => 1920;
     }
 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -41,9 +42,14 @@ namespace UnityEngine
             Engine.roots.Add(this);
         }
 
+        /// <summary>As in Unity, an exception from a script's constructor (its field initializers) is logged and the component stays.</summary>
         public Component AddComponent(Type type)
         {
-            var component = (Component)Activator.CreateInstance(type);
+            var component = (Component)RuntimeHelpers.GetUninitializedObject(type);
+            Engine.constructing = true;
+            try { type.GetConstructor(Type.EmptyTypes).Invoke(component, null); }
+            catch (TargetInvocationException e) { Debug.Log(e.InnerException); }
+            finally { Engine.constructing = false; }
             component.gameObject = this;
             if (component is Transform transform)
             {

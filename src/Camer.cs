@@ -5,16 +5,16 @@ using UnityEngine;
 /// </summary>
 public class Camer : MonoBehaviour
 {
-    Camera ccamera;
+    Camera xiangji;
     // Start is called before the first frame update
     void Start()
     {
-        ccamera = transform.GetComponent<Camera>();
+        xiangji = transform.GetComponent<Camera>();
     }
     public void  CamerHuiFu()
     {
         // Restores focal length and clears any rotation, such as one left by a debuff.
-        ccamera.focalLength = 22;
+        xiangji.focalLength = 22;
         transform.localEulerAngles = new Vector3(0, 0, 0);
     }
 

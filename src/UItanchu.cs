@@ -10,7 +10,7 @@ public class UItanchu : MonoBehaviour
     Text xuetiaoshuzi;
     bool UItanchuBool=false;
     bool zantingANbool=false;
-    float aa=0;
+    float PanelAlpha=0;
     void Start()
     {
         PanelCanvasGroup=GameObject.Find("Canvas/Panel").GetComponent<CanvasGroup>();
@@ -19,9 +19,9 @@ public class UItanchu : MonoBehaviour
 
     void Uitanchuff()//如果玩家死亡或者暂停，UI面板从左边弹出
     {
-        // Death only triggers the fade while aa is below 1. After death aa stays at 1, so the fade
-        // does not repeat every frame; a pause always triggers it.
-        if (JiNengZTSC.PlayerHp <= 0&&aa<1||zantingANbool==true)
+        // Death only triggers the fade while PanelAlpha is below 1. After death PanelAlpha stays at 1,
+        // so the fade does not repeat every frame; a pause always triggers it.
+        if (JiNengZTSC.PlayerHp <= 0&&PanelAlpha<1||zantingANbool==true)
         {
             UItanchuBool = true;
 
@@ -29,19 +29,19 @@ public class UItanchu : MonoBehaviour
             {
                 // Fading at twice real time reaches alpha 1 after 0.5 seconds. This relies on
                 // timeScale not yet being 0, because deltaTime is scaled.
-                aa += Time.deltaTime * 2;
+                PanelAlpha += Time.deltaTime * 2;
                 PanelCanvasGroup.interactable = true;
                 PanelCanvasGroup.blocksRaycasts = true;
-                PanelCanvasGroup.alpha = aa;
-                if(aa>=1)
+                PanelCanvasGroup.alpha = PanelAlpha;
+                if(PanelAlpha>=1)
                 {
                     UItanchuBool=false;
                     zantingANbool=false;
                     if(JiNengZTSC.PlayerCunHuo)
                     {
-                        // aa is reset only while the player is alive, so a later pause can fade in
-                        // again.
-                        aa=0;
+                        // PanelAlpha is reset only while the player is alive, so a later pause can
+                        // fade in again.
+                        PanelAlpha=0;
                     }
                     Gameover();
                 }

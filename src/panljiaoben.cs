@@ -12,8 +12,8 @@ public class panljiaoben : MonoBehaviour
     Button zailaiyicibtn;
     CanvasGroup PanelCanvasGroup;
     Text zongfen;
-    Text zongfen2;
-    float tmep=0;
+    Text fenshutext;
+    float genghuanjishi=0;
 
     void Start()
     {
@@ -27,17 +27,17 @@ public class panljiaoben : MonoBehaviour
         {
             // Looked up by path each frame while the panel is interactive, to copy the final
             // score.
-            zongfen2=GameObject.Find("Canvas/Text").GetComponent<Text>();
-            zongfen.text=zongfen2.text;
+            fenshutext=GameObject.Find("Canvas/Text").GetComponent<Text>();
+            zongfen.text=fenshutext.text;
         }
 
     }
     void genghuantupian()//ui按钮切换
     {
-        tmep+=Time.deltaTime;
+        genghuanjishi+=Time.deltaTime;
         // Swaps the sprite every 0.3 seconds. UItupian needs at least two sprites: index 1 is
         // resume and index 0 is restart.
-        if(tmep>0.3f)
+        if(genghuanjishi>0.3f)
         {
             if(JiNengZTSC.PlayerCunHuo)
                 {//fanhui
@@ -47,7 +47,7 @@ public class panljiaoben : MonoBehaviour
                 {
                     zailaiyicibtn.image.sprite=UItupian[0];
                 }
-                tmep=0;
+                genghuanjishi=0;
         }
     }
     public void zailaiyici()//ui按钮“重新喝啤酒”

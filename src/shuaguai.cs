@@ -23,7 +23,7 @@ public class shuaguai : MonoBehaviour
     int chushishijian;
     float duibishijian;
     float suijishijian;
-    float suijishijian2;
+    float shuaguaijishi;
     void Start()
     {
         chushishijian = Random.Range(1,5);
@@ -36,7 +36,7 @@ public class shuaguai : MonoBehaviour
         // Score is parsed from the UI text each frame; below 100 the field initial values stay in
         // force.
         int.TryParse(fenshutext.text,out fenshu);
-        shij1 += Time.deltaTime;
+        jiangejishi += Time.deltaTime;
         if (fenshu>=100&&fenshu<=200)
         {
             jiangeshijian = 5f;
@@ -87,7 +87,7 @@ public class shuaguai : MonoBehaviour
             jinengguai = 10;
         }
 
-        if (shij1 > jiangeshijian)
+        if (jiangejishi > jiangeshijian)
         {
             // Integer range times 0.2; at 10..99 the next delay is 2.0..19.6 s.
             suijishijian = Random.Range(suijijiangemin, suijijiangemax);
@@ -95,15 +95,15 @@ public class shuaguai : MonoBehaviour
             if(chongxinsuijibool)
             {
                 
-                // One-in-10000 roll; 233 starts a 21 s event during which shij1 is not reset.
-                a =Random.Range(0, 10000);
-                if(a==233)
+                // One-in-10000 roll; 233 starts a 21 s event during which jiangejishi is not reset.
+                suijishu =Random.Range(0, 10000);
+                if(suijishu==233)
                 {
                     Debug.Log("番茄潮来袭！！！！！");
                 }
             }
 
-            if (a == 233)
+            if (suijishu == 233)
             {
                 chongxinsuijitime += Time.deltaTime;
                 chongxinsuijibool = false;
@@ -114,9 +114,9 @@ public class shuaguai : MonoBehaviour
                     chongxinsuijitime = 0;
                 }
             }
-            else if (a != 233)
+            else if (suijishu != 233)
             {
-                shij1 = 0;
+                jiangejishi = 0;
             }
 
             
@@ -127,8 +127,8 @@ public class shuaguai : MonoBehaviour
         // Spawning waits an initial 1..4 s delay.
         if(chushishijian< duibishijian)
         {
-            suijishijian2 += Time.deltaTime;
-            if(suijishijian< suijishijian2)
+            shuaguaijishi += Time.deltaTime;
+            if(suijishijian< shuaguaijishi)
             {
                 // Roll 0..99 against jinengguai, so 4 means 5% chance to spawn guaiwu[20].
                 if(Random.Range(0,100)<=jinengguai)
@@ -142,7 +142,7 @@ public class shuaguai : MonoBehaviour
                     Instantiate(guaiwu[Random.Range(0, suijishuaguaileixing)], transform.position, transform.rotation);
 
                 }
-                suijishijian2 = 0;
+                shuaguaijishi = 0;
             }
         }
         
@@ -150,7 +150,7 @@ public class shuaguai : MonoBehaviour
     }
 
     // Update is called once per frame
-    float shij1;
+    float jiangejishi;
     int fenshu;
     void Update()
     {
@@ -158,6 +158,6 @@ public class shuaguai : MonoBehaviour
 
     }
 
-    int a;
+    int suijishu;
     float chongxinsuijitime;
 }

@@ -6,14 +6,14 @@ using UnityEngine.UI;
 /// </summary>
 public class PlayerSS : MonoBehaviour
 {
-    AudioClip AudioClip;
+    AudioClip audioClip;
 
-    AudioSource AudioSource;
+    AudioSource audioSource;
     // Start is called before the first frame update
     void Start()
     {
         xuetiaoshuzi = GameObject.Find("Canvas/xuetiaobeijing/dangqianxueliang").GetComponent<Text>();
-        AudioSource = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
     }
 
      Text xuetiaoshuzi;
@@ -21,7 +21,7 @@ public class PlayerSS : MonoBehaviour
     {
         if(collider.tag=="diren")
         {
-            AudioSource.Play();
+            audioSource.Play();
             // HP lives in JiNengZTSC; the UI text is only a copy written here.
             JiNengZTSC.PlayerHp-= JiNengZTSC.XiaoBinShangHai;
             xuetiaoshuzi.text = JiNengZTSC.PlayerHp.ToString();

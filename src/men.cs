@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class men : MonoBehaviour
 {
-    private SpriteRenderer color;
+    private SpriteRenderer spriteRenderer;
     private float rr = 1;
     // Start is called before the first frame update
     void Start()
     {
-        color = GetComponent<SpriteRenderer>();
+        spriteRenderer = GetComponent<SpriteRenderer>();
         // Integer division gives 0..4, not a fraction.
         rr = Random.Range(1, 500) / 100;
     }
@@ -22,7 +22,7 @@ public class men : MonoBehaviour
         {
             // Step is per frame, so pulse speed follows frame rate.
             rr -= 0.003f;
-            color.color = new Color(rr, 1, 1, 1);
+            spriteRenderer.color = new Color(rr, 1, 1, 1);
             if (rr <= 0)
             {
                 yanseKG = true;
@@ -31,7 +31,7 @@ public class men : MonoBehaviour
         if(rr<=1&&yanseKG==true)
         {
             rr += 0.003f;
-            color.color = new Color(rr, 1, 1, 1);
+            spriteRenderer.color = new Color(rr, 1, 1, 1);
             if(rr>=1)
             {
                 yanseKG = false;

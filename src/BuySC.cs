@@ -20,7 +20,7 @@ public class BuySC : MonoBehaviour
         if(!animator.GetBool("Buybool"))
         {
             animator.SetBool("Buybool",true);
-            animator.Play(("buyDHl"));
+            animator.Play("buyDHl");
         }
         else
         {
@@ -28,7 +28,7 @@ public class BuySC : MonoBehaviour
             // stop so UI animation can still play.
             Time.timeScale = 1f;
             animator.SetBool("Buybool",false);
-            animator.Play(("buyDHh"));
+            animator.Play("buyDHh");
         }
     }
     public void zanting()

@@ -47,7 +47,7 @@ public class diancipaoSC : MonoBehaviour
             if(this.name=="DianJN")
             {
                 // The offset stays within a sphere of radius 1/6 unit.
-                deltaPos = Random.insideUnitSphere / 6f; ;
+                deltaPos = Random.insideUnitSphere / 6f;
                 xiangji.transform.localPosition += deltaPos;
 
                 if (xjzd > 0.4f)

@@ -165,10 +165,8 @@ public class direnjiaoben : MonoBehaviour
     /// </summary>
     void xiaohui()
     {
-        int num1;
-        int.TryParse(jifen.text, out num1);
-        int jifen_num=num1 + 1;
-        jifen.text = jifen_num.ToString();
+        int.TryParse(jifen.text, out int fenshu);
+        jifen.text = (fenshu + 1).ToString();
 
         Destroy(gameObject);
     }

@@ -24,12 +24,13 @@ public class CombatTests : Play
 
     static void Touch(params float[] dragX)
     {
-        Input.mousePosition = new Vector3(540, 960, 0);
+        var centre = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+        Input.mousePosition = centre;
         Input.mouseHeld = true;
         Engine.Frame();
         foreach (float x in dragX)
         {
-            Input.mousePosition = new Vector3(540 + x, 960 + (x == dragX[0] ? 0 : 300), 0);
+            Input.mousePosition = centre + new Vector3(x, x == dragX[0] ? 0 : 300, 0);
             Engine.Frame();
         }
         Input.mouseHeld = false;

@@ -93,7 +93,7 @@ public static class Scenes
 
         GameObject[] kinds = { Enemy("diren1"), Enemy("diren2"), Enemy("diren3"), Enemy("diren4"), Enemy("diren5"), Enemy("diren6") };
         var enemies = new GameObject[21];
-        for (int i = 0; i < 21; i++) enemies[i] = kinds[i < 20 ? i % 5 : 5];
+        for (int i = 0; i < enemies.Length; i++) enemies[i] = kinds[i < 20 ? i % 5 : 5];
         Vector3[] doors = { At(0, 6, 180), At(0, -6, 0), At(6, 0, 90), At(-6, 0, 270) };
         for (int i = 0; i < 4; i++)
         {

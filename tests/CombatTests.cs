@@ -64,7 +64,7 @@ public class CombatTests : Play
             foreach (GameObject enemy in Enemies())
             {
                 Assert.Matches(@"^diren[1-6]\(Clone\)$", enemy.name);
-                sent.UnionWith(doors.Where(d => Shown(d.transform.position) == Shown(enemy.transform.position) && d.transform.localEulerAngles.z == enemy.transform.localEulerAngles.z));
+                sent.UnionWith(doors.Where(d => d.transform.position.ToString() == enemy.transform.position.ToString() && d.transform.localEulerAngles.z == enemy.transform.localEulerAngles.z));
             }
             return sent.Count == 4;
         });
@@ -118,11 +118,11 @@ public class CombatTests : Play
         Assert.Equal(0.05f, Get<Image>("Canvas/JiNengButton").fillAmount, 4);
         Assert.Contains("gongji", Get<Animator>("Player").triggers);
         Do("frames 1");
-        Assert.NotEqual("(0.00, 0.00, -10.00)", Shown(camera.localPosition));
+        Assert.NotEqual("(0.00, 0.00, -10.00)", camera.localPosition.ToString());
         Assert.Equal("0", Get<Text>("Canvas/Text").text);
         Until(() => !Live(enemy));
         Assert.Equal("1", Get<Text>("Canvas/Text").text);
-        Assert.Equal("(0.00, 0.00, -10.00)", Shown(camera.localPosition));
+        Assert.Equal("(0.00, 0.00, -10.00)", camera.localPosition.ToString());
     }
 
     [Fact]

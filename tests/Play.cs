@@ -54,6 +54,4 @@ public abstract class Play : IDisposable
         Spawn(kind, 0, 1, 180);
         Do("frames 1");
     }
-
-    protected static string Shown(Vector3 v) => v.ToString();
 }

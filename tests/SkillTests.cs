@@ -25,9 +25,9 @@ public class SkillTests : Play
         Assert.True(JiNengZTSC.DianCiPaoKaiGuan && JiNengZTSC.DianKaiGuan);
         Assert.Equal(new[] { 1, 1 }, new[] { Get<AudioSource>("Grid/DiancipaoFangXiang/JnY").plays, Get<AudioSource>("Grid/DianJN").plays });
         Transform camera = GameObject.Find("Main Camera").transform;
-        Assert.NotEqual("(0.00, 0.00, -10.00)", Shown(camera.localPosition));
+        Assert.NotEqual("(0.00, 0.00, -10.00)", camera.localPosition.ToString());
         Do("frames 30");
-        Assert.Equal("(0.00, 0.00, -10.00)", Shown(camera.localPosition));
+        Assert.Equal("(0.00, 0.00, -10.00)", camera.localPosition.ToString());
     }
 
     [Fact]

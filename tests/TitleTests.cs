@@ -42,8 +42,8 @@ public class TitleTests : Play
     {
         Game();
         Do("click HelpButton");
-        Assert.Equal("(0.00, -19.00, 0.00)", Shown(GameObject.Find("Canvas/Image").transform.localPosition));
+        Assert.Equal("(0.00, -19.00, 0.00)", GameObject.Find("Canvas/Image").transform.localPosition.ToString());
         Do("click Image/Close");
-        Assert.Equal("(-2850.00, -19.00, 0.00)", Shown(GameObject.Find("Canvas/Image").transform.localPosition));
+        Assert.Equal("(-2850.00, -19.00, 0.00)", GameObject.Find("Canvas/Image").transform.localPosition.ToString());
     }
 }

@@ -9,14 +9,14 @@ public class JinengSC : MonoBehaviour
 {
     Animator PlayerJNobject; //玩家动画机控制
     BoxCollider2D PlayerBox;
-    CanvasGroup BR;
+    CanvasGroup JiNengCanvasGroup;
     Image jinengcao;
 
     bool jinengKG = false;
     // Start is called before the first frame update
     void Start()
     {
-        BR = GetComponent<CanvasGroup>();
+        JiNengCanvasGroup = GetComponent<CanvasGroup>();
         jinengcao = GetComponent<Image>();
 
         PlayerJNobject = GameObject.Find("Player/jineng").GetComponent<Animator>();
@@ -28,7 +28,7 @@ public class JinengSC : MonoBehaviour
         // Only enables the button and never disables it; disabling happens when the shield ends.
         if (jinengcao.fillAmount >= 1)
         {
-            BR.interactable = true;
+            JiNengCanvasGroup.interactable = true;
         }
     }
 
@@ -41,7 +41,7 @@ public class JinengSC : MonoBehaviour
         PlayerBox.size = new Vector2(1.2f, 1.2f);
         PlayerBox.offset = new Vector2(0, 0);
         jinengcao.fillAmount = 0;
-        BR.blocksRaycasts = false;
+        JiNengCanvasGroup.blocksRaycasts = false;
 
         jinengKG = true ;
     }
@@ -63,9 +63,9 @@ public class JinengSC : MonoBehaviour
                 PlayerBox.offset = new Vector2(0,0.58f);
                 jinengKG = false;
                 PlayerJNobject.SetBool("jineng", false);
-                BR.interactable = false;
+                JiNengCanvasGroup.interactable = false;
                 jinengcao.fillAmount = 0;
-                BR.blocksRaycasts = true;
+                JiNengCanvasGroup.blocksRaycasts = true;
             }
 
         }
